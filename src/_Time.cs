@@ -19,11 +19,8 @@ public partial class _Time : MonoBehaviour {
     void Update ()
     {
 
-        // Wraps the ring index back to slot 0 after the last slot, and stops rewinding at slot 0.
+        // Wraps the ring index back to slot 0 after the last slot.
         if (Index >= Scale) {
-            Index = 0;
-        }
-        if (Index <= 0) {
             Index = 0;
         }
         if (Input.GetKey (KeyCode.R))
@@ -31,12 +28,16 @@ public partial class _Time : MonoBehaviour {
             // With timeScale 0, FixedUpdate stops recording, so rewinding walks backward through
             // the stored slots.
             Time.timeScale = 0.0f;
+            Index--;
+            // Stops rewinding at slot 0.
+            if (Index <= 0) {
+                Index = 0;
+            }
             for (int i = 0; i < Objects.Length; i++)
             {
                 Objects[i].transform.position = Vector3.Lerp (Positions [i, Index], Objects [i].transform.position, Time.deltaTime);
                 Objects[i].transform.rotation = Quaternion.Lerp (Rotations [i, Index], Objects[i].transform.rotation, Time.deltaTime);
             }
-            Index--;
         }
         if (Input.GetKeyUp (KeyCode.Space)) {
             Time.timeScale = 1.0f;
