@@ -44,7 +44,6 @@ public partial class _Camera : MonoBehaviour
         // the clamp below never bites after this.
         rotX %= 360;
         rotX = Mathf.Clamp (rotX, min, max);
-        Quaternion qX = Quaternion.AngleAxis (rotX, Vector3.up);
         float minY = -maxY;
         rotY += Input.GetAxis ("Mouse Y") * sensY;
         rotY %= 360;
@@ -53,6 +52,7 @@ public partial class _Camera : MonoBehaviour
             thirdpersonmode = !thirdpersonmode;
             ViewChangeOnceActions ();
         }
+        Quaternion qX = Quaternion.AngleAxis (rotX, Vector3.up);
         if (thirdpersonmode) {
             rotY = Mathf.Clamp (rotY, minY_third, maxY_third);
             Quaternion qY = Quaternion.AngleAxis (rotY, Vector3.left);
