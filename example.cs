@@ -1,6 +1,5 @@
 #:project src/Scripts.csproj
-// Does the host engine's part: a player, its camera with _Camera and a box with _Time; then one
-// Engine.Frame for each line of standard input, "mouseX mouseY [key ...]", and one line printed.
+// The host's part: the scene, then a frame and a line out per "mouseX mouseY [key ...]" in.
 using UnityEngine;
 
 var player = new GameObject { tag = "Player" };

@@ -1,5 +1,4 @@
-// Stands in for the Unity engine, which can't run here: the members that src/ calls, the math
-// handed to System.Numerics, and Engine, the host's loop.
+// Stands in for the Unity engine: what src/ calls, math by System.Numerics, and Engine, the host's loop.
 using System.Reflection;
 using N = System.Numerics;
 
@@ -15,7 +14,7 @@ public static class Mathf
 public struct Vector3
 {
     public float x, y, z;
-    public static readonly Vector3 zero = new (0, 0), up = new (0, 1), left = new (-1, 0);
+    public static readonly Vector3 zero = new (), up = new (0, 1), left = new (-1, 0);
 
     public Vector3 (float x, float y, float z = 0) => (this.x, this.y, this.z) = (x, y, z);
     public static implicit operator N.Vector3 (Vector3 v) => new (v.x, v.y, v.z);
@@ -73,12 +72,7 @@ public class GameObject
     public GameObject () => Engine.objects.Add (this);
     public static GameObject FindGameObjectWithTag (string tag) => Engine.objects.Find (o => o.tag == tag);
     public static GameObject[] FindGameObjectsWithTag (string tag) => [.. Engine.objects.FindAll (o => o.tag == tag)];
-    public T AddComponent<T> () where T : MonoBehaviour, new ()
-    {
-        var component = new T { gameObject = this };
-        Engine.components.Add (component);
-        return component;
-    }
+    public void AddComponent<T> () where T : MonoBehaviour, new () => Engine.components.Add (new T { gameObject = this });
 }
 
 public class MonoBehaviour
@@ -86,7 +80,7 @@ public class MonoBehaviour
     public GameObject gameObject;
 }
 
-// Set by the host each frame; a key of a frame is pressed and let go in it.
+// Set by the host; a key of a frame is pressed and let go in it.
 public static class Input
 {
     public static float mouseX, mouseY;
@@ -119,7 +113,6 @@ public static class Engine
         }
         components.ForEach (c => Send (c, "Update"));
     }
-    // Found by name, as Unity does, since they are private.
     static void Send (MonoBehaviour component, string message) =>
         component.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (component, null);
     public static void Clear ()
