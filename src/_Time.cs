@@ -29,14 +29,14 @@ public partial class _Time : MonoBehaviour {
             // the stored slots.
             Time.timeScale = 0.0f;
             Index--;
-            // Stops rewinding at slot 0.
-            if (Index <= 0) {
-                Index = 0;
-            }
-            for (int i = 0; i < Objects.Length; i++)
+            for (int i = 0; Index >= 0 && i < Objects.Length; i++)
             {
                 Objects[i].transform.position = Vector3.Lerp (Positions [i, Index], Objects [i].transform.position, Time.deltaTime);
                 Objects[i].transform.rotation = Quaternion.Lerp (Rotations [i, Index], Objects[i].transform.rotation, Time.deltaTime);
+            }
+            // Stops rewinding at slot 0.
+            if (Index <= 0) {
+                Index = 0;
             }
         }
         if (Input.GetKeyUp (KeyCode.Space)) {
@@ -50,7 +50,7 @@ public partial class _Time : MonoBehaviour {
             Positions [i, Index] = Objects [i].transform.position;
             Rotations [i, Index] = Objects [i].transform.rotation;
         }
-        Index++;
+        Index = (Index + 1) % Scale;
     }
 
 }
