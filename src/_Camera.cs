@@ -37,13 +37,11 @@ public partial class _Camera : MonoBehaviour
     }
     void Update ()
     {
-        float max = 360.0f;
-        float min = -max;
         rotX += Input.GetAxis ("Mouse X") * sensX;
         // Wrapping keeps yaw inside -360..360 so the accumulated angle cannot grow without bound;
         // the clamp below never bites after this.
         rotX %= 360;
-        rotX = Mathf.Clamp (rotX, min, max);
+        rotX = Mathf.Clamp (rotX, -360.0f, 360.0f);
         float minY = -maxY;
         rotY += Input.GetAxis ("Mouse Y") * sensY;
         rotY %= 360;
