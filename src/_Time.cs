@@ -19,10 +19,6 @@ public partial class _Time : MonoBehaviour {
     void Update ()
     {
 
-        // Wraps the ring index back to slot 0 after the last slot.
-        if (Index >= Scale) {
-            Index = 0;
-        }
         if (Input.GetKey (KeyCode.R))
         {
             // With timeScale 0, FixedUpdate stops recording, so rewinding walks backward through
